@@ -1,0 +1,141 @@
+using UnityEngine;
+
+/// <summary>
+/// Values are wire codes that must match the server. Each name has an explicit number, so
+/// reordering members is harmless but renumbering is not.
+/// </summary>
+public enum Protocol
+{
+    /// <summary>
+    /// Declaration order is not numeric order (11, 13 and 15 come before 12), so never rely on
+    /// member position or on consecutive ints.
+    /// </summary>
+    PT_CONNECTED_ERROR = 9,
+    PT_START_PACKET = 10,
+    PT_DB_QUERY= 11,
+    PT_DB_QUERY2 = 13,
+    PT_DB_QUERY3 = 15,
+    PT_QUERY_USER_RESULT = 12,
+    PT_USER_WIN_RESULT = 14,
+    PT_HEARTBEAT_ON_OFF = 20,
+    PT_ROOM_QUERY_INFO_ALL = 48,
+    PT_ROOM_QUERY_INFO_PAGE = 49,
+    PT_ROOM_QUERY_INFO = 51,
+    PT_ROOM_CREATE_DONE = 50,
+    PT_ROOM_QUERY_INFO_RESULT = 52,
+    PT_ROOM_QUERY_INFO_RESULT_PACKAGE = 62,
+    PT_ROOM_QUERY_CREATE = 53,
+    PT_ROOM_QUERY_CREATE_TYPE = 63,
+    PT_ROOM_CREATE_RESULT = 54,
+    PT_ROOM_QUERY_JOIN_ENABLE = 55,
+    PT_ROOM_QUERY_JOIN_ENABLE_RESULT = 56,
+    PT_ROOM_QUERY_JOIN = 57,
+    PT_ROOM_QUERY_JOIN_BEHOLDER_ENABLE = 58,
+    PT_ROOM_QUERY_JOIN_BEHOLDER = 59,
+    PT_EVENT_NOTIFY = 60,
+    PT_EVENT_DETAIL_NOTIFY = 61, 
+    PT_ROOM_QUERY_JOIN_RESULT = 100,
+    PT_CONNECTED_USERLIST_REQUEST = 101,
+    PT_CONNECTED_USERLIST_ALL_REQUEST = 103,
+    PT_CONNECTED_USERLIST_RESULT_PACK = 110,
+    PT_CONNECTED_USERLIST_RESULT = 102,
+    //ROOM 정보 질의
+    PT_ROOM_QUERY_OUT = 120,
+    //PLAYER 정보 질의
+    PT_PLAYER_QUERY_INFO = 121,
+    PT_PLAYER_QUERY_INFO_RESULT = 122,
+    PT_PLAYER_ROOMIN_INFO_RESULT = 123,
+    //PLAYER 준비 질의
+    PT_PLAYER_GAME_READY = 124,
+    PT_PLAYER_GAME_READY_RESULT = 125,
+    PT_CONNECTED_USERLIST_ONE_RESULT = 104,
+    PT_USER_REMOVE_USERLIST = 106,
+    PT_TABLE_MONEY_RESULT = 150,
+    PT_PLAYER_MONEY_RESULT = 151,
+    PT_CHIP_MONEY_RESULT = 152,
+    PT_JACKPOT_MONEY_RESULT = 153,
+    PT_JACKPOT_MONEY2_RESULT = 155,
+    PT_PREHALF_NOTIFY = 154,
+
+	//게임 관련 프로토콜
+	PT_GAME_START = 199,
+	PT_CARD_EVENT_RESULT = 200,
+	PT_CARD_EVENT_DONE_NOTIFY = 201,
+    PT_SEQUENCE_PLAYER_NOTIFY = 202,
+    PT_RACEMENU_ACTIVE_START = 203,
+    PT_RACEMENU_ACTIVE_RESULT = 204,
+    PT_RACEMENU_DONE_NOTIFY = 205,
+    PT_MORNING_EVENT_START = 206,
+    //새로운 프로토콜 카드 교환 
+    PT_CHANGE_CARD_MENU_START = 207,
+    PT_CHANGE_CARD_MENU_ACTIVE = 208,
+    PT_CHANGE_CARD_RESULT_NOTIFY = 209,
+    PT_PASS_CARD_RESULT = 210,
+    /// <summary>
+    /// Card exchange codes jump from 210 to 300 and 302, then back to 211 for PT_CARD_TRACE.
+    /// </summary>
+    PT_CHANGE_PASS_CARD_DONE = 300,
+    PT_ROBOT_CARD_TRACE = 302,
+    PT_CARD_TRACE = 211,
+    //게임 결과 프로토콜
+    PT_GAME_RESULT_PER_PLAYER = 212,
+	PT_GAME_RESULT_EVENT = 219,
+    PT_DELETE_PLAYER = 213,
+    PT_EXIT_PLAYER_NOTIFY = 214,
+    PT_EXIT_PLAYER_RESULT = 215,
+    PT_GAME_RESET = 216,
+    PT_GAME_READY_REQUEST = 217,
+    PT_GAME_TRACE_RESULT = 218,
+
+    //게임 결과 뷰
+    //게임를 끝내고 최종 승,패 결과 및 족보를 보낸다.
+    PT_GAME_RESULT_VIEW = 220,
+    PT_WINNER_VIEW = 221,
+    //채팅
+    PT_GAME_CHAT = 500,
+    PT_GAME_CHAT2 = 501,
+    PT_GAME_CHATALL = 602,
+    PT_GAME_CHAT_USER = 603,
+    PT_GAME_CHAT_P2PID = 604,
+    //알림 메세지
+    PT_NOTICE_MSG = 502,
+    //MONEY Change
+    PT_CHANGE_MONEY_NOTIFY = 600,
+	PT_CARD_NATIVE = 899,
+	PT_GAME_EXIT = 900,
+    //LOG 정보
+    PT_MONEY_CHANGE_LOG = 901,
+    PT_MONEY_CHANGE_LOG_DATA = 902,
+    PT_BOARD_DATA = 903,
+    PT_BOARD_ONE_DATA = 904,
+    //LOBBY EXIT
+    PT_LOBBY_EXIT= 906,
+    PT_SELECT_CHEAT_CARD = 605,
+    PT_START_OUT_CARD = 610,
+    PT_GAME_LOG = 801,
+    PT_JACKPOT_EVENT_START = 802,
+    PT_GAME_PAN_EVENT_RESULT = 803,
+    PT_MAKE_GHOST_ROOM = 1000,
+    PT_JOIN_GHOST_ROOM = 1001,
+    PT_USER_BLACK_LIST= 1002,
+    PT_GAME_LOGS_PACK = 1010,
+    PT_ONE_GAME_LOG_HEADER = 1011,
+    PT_REQUEST_GAME_LOG = 1012,
+    PT_SHORT_NEWS_REQUEST = 1013,
+    PT_SHORT_NEWS = 1014,
+    PT_COMMAND = 1500,
+	PT_GAME_RECOVERY_RATIO = 1600,
+    PT_ROOM_IN_USER=1602,
+	PT_EVENT_MSG = 1603,
+    PT_USER_LOGIN = 1604,
+	//로그아웃 
+    PT_USER_OUT =1610,
+    PT_CHANNEL_INFO = 1612,
+    PT_ROOM_IN_ENABLE = 1623,
+	PT_GAME_CONNECTED_USER = 1625,
+	/// <summary>
+	/// PT_END is 1626, one above the highest code. A new code needs an unused number, because two
+	/// names sharing one value cannot be told apart once cast from a received int.
+	/// </summary>
+	PT_END = 1626
+}
