@@ -122,6 +122,7 @@ public class LobbyMain : MonoBehaviour {
 
 	public void PressMyPage()
 	{
+		myPage.WindowOpen ();
 	}
 
 	IEnumerator NextLevel(string name)

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Values are wire codes that must match the server. Each name has an explicit number, so
 /// reordering members is harmless but renumbering is not.
 /// </summary>
-public enum Protocol
+public enum TCP_PT
 {
     /// <summary>
     /// Declaration order is not numeric order (11, 13 and 15 come before 12), so never rely on
@@ -18,6 +18,9 @@ public enum Protocol
     PT_QUERY_USER_RESULT = 12,
     PT_USER_WIN_RESULT = 14,
     PT_HEARTBEAT_ON_OFF = 20,
+    PT_ON_NOT_HEARTBEAT = 21,
+    PT_HEARTBEAT = 22,
+    PT_TCP_IN_ERROR = 23,
     PT_ROOM_QUERY_INFO_ALL = 48,
     PT_ROOM_QUERY_INFO_PAGE = 49,
     PT_ROOM_QUERY_INFO = 51,

@@ -99,8 +99,8 @@ public class TCPMainSimple : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Stops at the first endpoint with use set that connects within 10000 ms. It always returns
-	/// true, so callers must check Connected instead.
+	/// Stops at the first endpoint with use set that connects within 10000 ms, and returns whether
+	/// one connected.
 	/// </summary>
 	public bool ConnectToServer () {
 
@@ -145,7 +145,7 @@ public class TCPMainSimple : MonoBehaviour {
 		
 		GameInfo.Instance.heartBeatOn = true;
 		
-		return true;
+		return connected;
 	}
 	
 

@@ -82,7 +82,7 @@ public class TextChat : MonoBehaviour
     }
 
     // STRING ONLY
-    void AddString(Color col,string str)
+    protected void AddString(Color col,string str)
     {
         GameObject obj = Instantiate<GameObject>(textPref);
         obj.transform.parent = contents;

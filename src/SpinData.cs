@@ -1,0 +1,7 @@
+
+/// <summary>
+/// An entry of SpinCodePack.spinCode; the lists are only cleared.
+/// </summary>
+public class SpinData
+{
+}
