@@ -109,7 +109,7 @@ namespace Example {
 		public static string Show () {
 			StringBuilder sb = new StringBuilder ("scene: " + Engine.SceneName + "\n");
 			foreach (GameObject root in Engine.Roots ()) ShowTree (root, root.name, sb);
-			foreach (GUI.Drawn d in Engine.GuiControls) sb.Append ("[gui ").Append (d.kind).Append ("] ").Append (d.text).Append ('\n');
+			foreach (GUI.Drawn d in Engine.GuiControls) sb.Append ("[gui ").Append (d.kind).Append (' ').Append (d.rect.x).Append (',').Append (d.rect.y).Append ("] ").Append (d.text).Append ('\n');
 			return sb.ToString ();
 		}
 

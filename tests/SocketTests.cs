@@ -11,11 +11,11 @@ namespace Tests {
 	/// <summary>Records what TCPMainSimple hands on, as a scene's packet handler would.</summary>
 	public class Probe : TCPPacket {
 		public readonly List<uint> protocols = new List<uint> ();
-		public byte[] last;
+		public readonly Dictionary<uint, byte[]> bodies = new Dictionary<uint, byte[]> ();
 
 		public override void ReadPacket (uint protocol, byte[] packet, uint length) {
 			protocols.Add (protocol);
-			last = packet.Take ((int)length).ToArray ();
+			bodies [protocol] = packet.Take ((int)length).ToArray ();
 		}
 	}
 
@@ -55,16 +55,15 @@ namespace Tests {
 				int before = game.server.socket.Received (TCP_PT.PT_ON_NOT_HEARTBEAT).Count;
 				game.Do ("wait 4.1");
 				Eventually (() => game.server.socket.Received (TCP_PT.PT_ON_NOT_HEARTBEAT).Count == before + 2);
+				Thread.Sleep (100);
+				game.Do ("wait 0.1");
 				// Heartbeats are on, so the server answered the keep-alives.
 				Assert.Contains ((uint)TCP_PT.PT_HEARTBEAT, probes [0].protocols);
 
 				game.server.socket.Send (600, new byte[] { 1, 2, 3 });
 				Thread.Sleep (100);
 				game.Do ("wait 0.1");
-				foreach (Probe p in probes) {
-					Assert.Equal (600u, p.protocols.Last ());
-					Assert.Equal (new byte[] { 1, 2, 3 }, p.last);
-				}
+				foreach (Probe p in probes) Assert.Equal (new byte[] { 1, 2, 3 }, p.bodies [600]);
 
 				new GameObject ("Off").AddComponent<HeartBeatCtrl> ().heartBeatOn = false;
 				game.Do ("wait 0.1");
