@@ -58,9 +58,12 @@ namespace Tests {
 			Assert.Equal ("FruitSlot", Engine.SceneName);
 		}
 
+		/// <summary>Ends the game; a script's exception on the way fails the test.</summary>
 		public void Dispose () {
+			string[] errors = Engine.Errors.ToArray ();
 			Engine.Reset ();
 			server.Dispose ();
+			Assert.Empty (errors);
 		}
 	}
 }
