@@ -9,13 +9,12 @@ using System.Threading;
 
 namespace GameServer {
 
-	public class SocketPart : IDisposable {
+	/// <summary>A listener on this machine that serves each client on a thread of its own.</summary>
+	public abstract class Part : IDisposable {
 		readonly TcpListener listener;
-		readonly List<Socket> clients = new List<Socket> ();
-		/// <summary>Every packet received, as protocol and body.</summary>
-		public readonly List<KeyValuePair<uint, byte[]>> received = new List<KeyValuePair<uint, byte[]>> ();
+		protected readonly List<Socket> clients = new List<Socket> ();
 
-		public SocketPart (int port) {
+		protected Part (int port) {
 			listener = new TcpListener (IPAddress.Loopback, port);
 			listener.Start ();
 			new Thread (Accept) { IsBackground = true }.Start ();
@@ -30,33 +29,57 @@ namespace GameServer {
 					return;
 				}
 				lock (clients) clients.Add (client);
-				new Thread (() => Read (client)) { IsBackground = true }.Start ();
+				new Thread (() => {
+					try {
+						Serve (client);
+					} catch (Exception) {
+					}
+					lock (clients) clients.Remove (client);
+				}) { IsBackground = true }.Start ();
 			}
 		}
 
-		void Read (Socket client) {
+		protected abstract void Serve (Socket client);
+
+		public void DropAll () {
+			lock (clients) {
+				foreach (Socket c in clients) c.Close ();
+				clients.Clear ();
+			}
+		}
+
+		public void Dispose () {
+			listener.Stop ();
+			DropAll ();
+		}
+	}
+
+	public class SocketPart : Part {
+		/// <summary>Every packet received, as protocol and body.</summary>
+		public readonly List<KeyValuePair<uint, byte[]>> received = new List<KeyValuePair<uint, byte[]>> ();
+
+		public SocketPart (int port) : base (port) {
+		}
+
+		protected override void Serve (Socket client) {
 			byte[] buffer = new byte[65536];
 			int count = 0;
 			bool heartBeat = false;
-			try {
-				int n;
-				while ((n = client.Receive (buffer, count, buffer.Length - count, SocketFlags.None)) > 0) {
-					count += n;
-					uint protocol;
-					byte[] body;
-					while (ClientSession.TakePacket (buffer, ref count, out protocol, out body)) {
-						lock (received) received.Add (new KeyValuePair<uint, byte[]> (protocol, body));
-						if (protocol == (uint)TCP_PT.PT_HEARTBEAT_ON_OFF) {
-							NStream stream = new NStream ();
-							stream.Packets = body;
-							heartBeat = stream.ReadInt16 () == 1;
-						}
-						if (protocol == (uint)TCP_PT.PT_ON_NOT_HEARTBEAT && heartBeat) client.Send (ClientSession.Frame ((uint)TCP_PT.PT_HEARTBEAT, new byte[0], 0));
+			int n;
+			while ((n = client.Receive (buffer, count, buffer.Length - count, SocketFlags.None)) > 0) {
+				count += n;
+				uint protocol;
+				byte[] body;
+				while (ClientSession.TakePacket (buffer, ref count, out protocol, out body)) {
+					lock (received) received.Add (new KeyValuePair<uint, byte[]> (protocol, body));
+					if (protocol == (uint)TCP_PT.PT_HEARTBEAT_ON_OFF) {
+						NStream stream = new NStream ();
+						stream.Packets = body;
+						heartBeat = stream.ReadInt16 () == 1;
 					}
+					if (protocol == (uint)TCP_PT.PT_ON_NOT_HEARTBEAT && heartBeat) client.Send (ClientSession.Frame ((uint)TCP_PT.PT_HEARTBEAT, new byte[0], 0));
 				}
-			} catch (Exception) {
 			}
-			lock (clients) clients.Remove (client);
 		}
 
 		/// <summary>The packets received so far with that protocol.</summary>
@@ -76,16 +99,5 @@ namespace GameServer {
 			}
 		}
 
-		public void DropAll () {
-			lock (clients) {
-				foreach (Socket c in clients) c.Close ();
-				clients.Clear ();
-			}
-		}
-
-		public void Dispose () {
-			listener.Stop ();
-			DropAll ();
-		}
 	}
 }
