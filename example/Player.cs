@@ -105,12 +105,26 @@ namespace Example {
 			return string.Empty;
 		}
 
-		/// <summary>The scene, every active Text (and InputField, and Image with a sprite), and the IMGUI drawn last frame.</summary>
+		/// <summary>The scene, every active Text (and InputField, texture, and Image with a sprite), and the IMGUI drawn last frame.</summary>
 		public static string Show () {
 			StringBuilder sb = new StringBuilder ("scene: " + Engine.SceneName + "\n");
 			foreach (GameObject root in Engine.Roots ()) ShowTree (root, root.name, sb);
 			foreach (GUI.Drawn d in Engine.GuiControls) sb.Append ("[gui ").Append (d.kind).Append (' ').Append (d.rect.x).Append (',').Append (d.rect.y).Append ("] ").Append (d.text).Append ('\n');
 			return sb.ToString ();
+		}
+
+		/// <summary>The texture's mean colour in its top, middle and bottom thirds.</summary>
+		static string Thirds (Texture2D tex) {
+			Color[] pixels = tex.GetPixels ();
+			string[] thirds = new string[3];
+			for (int t = 0; t < 3; t++) {
+				Color sum = new Color (0, 0, 0, 0);
+				int rows = tex.height / 3, from = tex.height - (t + 1) * rows;
+				for (int i = from * tex.width; i < (from + rows) * tex.width; i++) sum = new Color (sum.r + pixels [i].r, sum.g + pixels [i].g, sum.b + pixels [i].b, sum.a + pixels [i].a);
+				float n = rows * tex.width;
+				thirds [t] = new Color (sum.r / n, sum.g / n, sum.b / n, sum.a / n).ToString ();
+			}
+			return "top " + thirds [0] + ", middle " + thirds [1] + ", bottom " + thirds [2];
 		}
 
 		static void ShowTree (GameObject go, string path, StringBuilder sb) {
@@ -119,6 +133,8 @@ namespace Example {
 			if (text != null && text.enabled) sb.Append (path).Append (": ").Append (text.text).Append ('\n');
 			InputField field = go.GetComponent<InputField> ();
 			if (field != null) sb.Append (path).Append (": [").Append (field.text).Append ("]\n");
+			RawImage raw = go.GetComponent<RawImage> ();
+			if (raw != null) sb.Append (path).Append (": <texture ").Append (Thirds (raw.texture)).Append (">\n");
 			Image image = go.GetComponent<Image> ();
 			if (image != null && image.enabled && image.sprite != null) sb.Append (path).Append (": <").Append (image.sprite.name).Append (">\n");
 			for (int i = 0; i < go.transform.childCount; i++) {

@@ -372,6 +372,7 @@ namespace Example {
 			GameObject screen = Obj ("Screen", c, 0, 0, 176, 144);
 			WebcamTex tex = screen.AddComponent<WebcamTex> ();
 			tex.tex = new Texture2D (176, 144);
+			screen.AddComponent<RawImage> ().texture = tex.tex;
 			Obj ("Stream", c).AddComponent<StreamMain> ().webTex = tex;
 		}
 	}

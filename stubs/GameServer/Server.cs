@@ -44,6 +44,8 @@ namespace GameServer {
 		/// <summary>The spin data of each room: five lists (normal, two cherries, three cherries, bells, 1-bars).</summary>
 		public readonly Dictionary<int, List<int[]>[]> rooms = new Dictionary<int, List<int[]>[]> ();
 		public readonly SocketPart socket;
+		/// <summary>Where each request is written, when set.</summary>
+		public TextWriter log;
 		public readonly StreamPart stream;
 		readonly HttpListener listener = new HttpListener ();
 		readonly List<int[]>[] tables = new List<int[]>[3];
@@ -99,6 +101,7 @@ namespace GameServer {
 					requests.Add (new KeyValuePair<string, NameValueCollection> (page, query));
 					answer = Answer (page, query);
 				}
+				if (log != null) log.WriteLine ("web: {0} -> {1}", Uri.UnescapeDataString (raw), answer != null && answer.Length > 80 ? answer.Substring (0, 80) + "…" : answer);
 				context.Response.StatusCode = answer == null ? 404 : 200;
 				byte[] body = Encoding.UTF8.GetBytes (answer ?? "not found");
 				context.Response.ContentType = "text/plain; charset=utf-8";

@@ -3,6 +3,7 @@
 // a packet to every client and drop the connections.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -13,6 +14,8 @@ namespace GameServer {
 	public abstract class Part : IDisposable {
 		readonly TcpListener listener;
 		protected readonly List<Socket> clients = new List<Socket> ();
+		/// <summary>Where each packet received is written, when set.</summary>
+		public TextWriter log;
 
 		protected Part (int port) {
 			listener = new TcpListener (IPAddress.Loopback, port);
@@ -72,6 +75,7 @@ namespace GameServer {
 				byte[] body;
 				while (ClientSession.TakePacket (buffer, ref count, out protocol, out body)) {
 					lock (received) received.Add (new KeyValuePair<uint, byte[]> (protocol, body));
+					if (log != null) log.WriteLine ("socket: {0} ({1} bytes)", (TCP_PT)protocol, body.Length);
 					if (protocol == (uint)TCP_PT.PT_HEARTBEAT_ON_OFF) {
 						NStream stream = new NStream ();
 						stream.Packets = body;

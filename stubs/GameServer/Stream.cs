@@ -48,6 +48,7 @@ namespace GameServer {
 							sending = true;
 						}
 						if (protocol == 30) Interlocked.Increment (ref heartBeats);
+						if (log != null) log.WriteLine ("stream: packet {0} ({1} bytes)", protocol, body.Length);
 					}
 				} else if (sending) {
 					byte[] frame = frames [next++ % frames.Count];

@@ -52,6 +52,10 @@ namespace UnityEngine.UI {
 		public Sprite sprite;
 	}
 
+	public class RawImage : Graphic {
+		public Texture2D texture;
+	}
+
 	public class Selectable : EventSystems.UIBehaviour {
 		public bool interactable = true;
 
