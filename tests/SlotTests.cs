@@ -150,6 +150,7 @@ namespace Tests {
 				Spin (game, 16);
 				game.Do ("click Canvas/ButtonTake", "wait 3");
 				Assert.Equal (SpinIndex.Spin_Bell, SpinCodePack.Instance.eventMode);
+				Assert.Equal ("2", Text ("Canvas/EventCount"));
 				Assert.Equal (0, MyInfo.Instance.GetPool ());
 				int eaten = int.Parse (game.server.Requests ("setLog").Single () ["item_score"]) * 10;
 				Assert.Equal (1000 + eaten + 5 * 10, MyInfo.Instance.GetBonus ());
