@@ -7,11 +7,8 @@ namespace UnityEngine {
 
 	public enum EventType {
 		MouseDown,
-		MouseUp,
 		KeyDown,
-		KeyUp,
 		Repaint,
-		Layout,
 		Used
 	}
 

@@ -44,10 +44,6 @@ namespace UnityEngine {
 			return name + " (" + GetType ().Name + ")";
 		}
 
-		public static void Destroy (Object o) {
-			DestroyImmediate (o);
-		}
-
 		public static void DestroyImmediate (Object o) {
 			if (o == null) return;
 			GameObject go = o as GameObject;
@@ -171,10 +167,6 @@ namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
 		public Coroutine StartCoroutine (IEnumerator routine) {
 			return Engine.StartCoroutine (this, routine);
-		}
-
-		public void StopAllCoroutines () {
-			Engine.StopCoroutines (this);
 		}
 	}
 

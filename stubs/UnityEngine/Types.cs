@@ -34,7 +34,6 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 		public static readonly Vector3 one = new Vector3 (1, 1, 1);
-		public static readonly Vector3 zero = new Vector3 (0, 0, 0);
 
 		public Vector3 (float x, float y, float z = 0) {
 			this.x = x;
@@ -83,9 +82,7 @@ namespace UnityEngine {
 		public static Color white { get { return new Color (1, 1, 1); } }
 		public static Color black { get { return new Color (0, 0, 0); } }
 		public static Color red { get { return new Color (1, 0, 0); } }
-		public static Color green { get { return new Color (0, 1, 0); } }
 		public static Color blue { get { return new Color (0, 0, 1); } }
-		public static Color yellow { get { return new Color (1, 0.92f, 0.016f); } }
 
 		public Color (float r, float g, float b, float a = 1) {
 			this.r = r;
@@ -116,7 +113,6 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime { get { return Engine.DeltaTime; } }
-		public static float time { get { return (float)Engine.time; } }
 	}
 
 	public static class Screen {
@@ -186,10 +182,8 @@ namespace UnityEngine {
 	}
 
 	public enum RuntimePlatform {
-		WindowsPlayer,
 		LinuxPlayer,
-		Android,
-		IPhonePlayer
+		Android
 	}
 
 	public static class Application {

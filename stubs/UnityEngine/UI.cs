@@ -16,10 +16,6 @@ namespace UnityEngine.Events {
 			listeners.Add (call);
 		}
 
-		public void RemoveAllListeners () {
-			listeners.Clear ();
-		}
-
 		public void Invoke () {
 			foreach (UnityAction a in listeners.ToArray ()) a ();
 		}
