@@ -115,8 +115,9 @@ public class ClientSession : MonoBehaviour
 		try {
 			int available = socket.Available;
 			if (available == 0) {
-				if (socket.Poll (0, SelectMode.SelectRead)) Lost ();
-				return;
+				if (!socket.Poll (0, SelectMode.SelectRead)) return;
+				// Readable with nothing to read is a closed connection; otherwise data arrived after Available.
+				if ((available = socket.Available) == 0) { Lost (); return; }
 			}
 			if (receivedCount + available > received.Length) Array.Resize (ref received, receivedCount + available);
 			receivedCount += socket.Receive (received, receivedCount, available, SocketFlags.None);

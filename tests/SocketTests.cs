@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using UnityEngine;
@@ -100,6 +101,31 @@ namespace Tests {
 				game.Do ("wait 0.5");
 				Assert.True (ClientSession.Instance.GetError ());
 				Assert.Equal ("NetError", Engine.SceneName);
+			}
+		}
+
+		[Fact]
+		public void PacketsLandingBetweenReadsKeepTheConnectionWhileIdleInTheLobby () {
+			using (Game game = new Game ()) {
+				game.Login ();
+				bool idle = true;
+				Thread sender = new Thread (() => {
+					try {
+						while (Volatile.Read (ref idle)) {
+							game.server.socket.Send (600, new byte[] { 1 });
+							Thread.SpinWait (2000);
+						}
+					} catch (SocketException) {
+					}
+				});
+				sender.Start ();
+				// Reads as fast as it can, so that packets land between its checks.
+				for (DateTime end = DateTime.Now.AddSeconds (0.5); DateTime.Now < end;) ClientSession.Instance.OnRead ();
+				game.Do ("wait 120");
+				Volatile.Write (ref idle, false);
+				sender.Join ();
+				Assert.False (ClientSession.Instance.GetError ());
+				Assert.Equal ("LobbyMain", Engine.SceneName);
 			}
 		}
 
