@@ -134,6 +134,8 @@ public class LobbyCharge : MonoBehaviour {
 		}
 		convertCoinText.text = "Coin " + GameInfo.GetMoneyString(coin);
 
+		Rect nameRect = RectTransformToScreenSpace (nameField.GetComponent<RectTransform> ());
+		nameText = GUI.TextField (nameRect, nameText, style);
 
 		Rect changeRect = RectTransformToScreenSpace (changeField.GetComponent<RectTransform> ());
 		changeText = GUI.TextField (changeRect, changeText, style);
@@ -156,7 +158,7 @@ public class LobbyCharge : MonoBehaviour {
 		string login_url = string.Empty;
 		login_url = string.Format ("{0}?user_id={1}&point={2}&name={3}",
 			WWWLocated.Instance.charge,
-			MyInfo.Instance.userID, 
+			WWW.EscapeURL(MyInfo.Instance.userID), 
 			moneyText,
 			WWW.EscapeURL(nameText));
 		Debug.Log (login_url);
@@ -178,8 +180,8 @@ public class LobbyCharge : MonoBehaviour {
 		string login_url = string.Empty;
 		login_url = string.Format ("{0}?user_id={1}&point={2}",
 			WWWLocated.Instance.requestChange,
-			MyInfo.Instance.userID,
-			changeText);
+			WWW.EscapeURL(MyInfo.Instance.userID),
+			WWW.EscapeURL(changeText));
 		Debug.Log (login_url);
 		WWW www = new WWW (login_url);
 		yield return www;
@@ -239,7 +241,7 @@ public class LobbyCharge : MonoBehaviour {
 	{
 		string login_url = string.Format ("{0}?user_id={1}", 
 			WWWLocated.Instance.requestBank,
-			MyInfo.Instance.userID);
+			WWW.EscapeURL(MyInfo.Instance.userID));
 		WWW www = new WWW (login_url);
 		yield return www;
 		Debug.Log ("Login:" + www.text);

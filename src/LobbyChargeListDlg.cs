@@ -98,7 +98,7 @@ public class LobbyChargeListDlg : BaseWinDialog {
 	{
 		string login_url = string.Format ("{0}?user_id={1}&del={2}",
 			WWWLocated.Instance.chargeList,
-			MyInfo.Instance.userID,
+			WWW.EscapeURL(MyInfo.Instance.userID),
 			number);
 		Debug.Log (login_url);
 		WWW www = new WWW (login_url);
@@ -108,7 +108,7 @@ public class LobbyChargeListDlg : BaseWinDialog {
 
 	IEnumerator IReadList()
 	{
-		string login_url = string.Format ("{0}?user_id={1}", WWWLocated.Instance.chargeList, MyInfo.Instance.userID);
+		string login_url = string.Format ("{0}?user_id={1}", WWWLocated.Instance.chargeList, WWW.EscapeURL(MyInfo.Instance.userID));
 		Debug.Log (login_url);
 		WWW www = new WWW (login_url);
 		yield return www;

@@ -23,14 +23,14 @@ public class LobbyLogin : MonoBehaviour {
 			MyInfo.Instance.deviceID = PlayerPrefs.GetString ("deviceID");
 		} else {
 			string devStr = string.Format("{0}{1}{2}{3}{4}{5}{6}{7}", 
-				UnityEngine.Random.Range(0,9),
-				UnityEngine.Random.Range(0,9),
-				UnityEngine.Random.Range(0,9),
-				UnityEngine.Random.Range(0,9),
-				UnityEngine.Random.Range(0,9),
-				UnityEngine.Random.Range(0,9),
-				UnityEngine.Random.Range(0,9),
-				UnityEngine.Random.Range(0,9)
+				UnityEngine.Random.Range(0,10),
+				UnityEngine.Random.Range(0,10),
+				UnityEngine.Random.Range(0,10),
+				UnityEngine.Random.Range(0,10),
+				UnityEngine.Random.Range(0,10),
+				UnityEngine.Random.Range(0,10),
+				UnityEngine.Random.Range(0,10),
+				UnityEngine.Random.Range(0,10)
 				);
 
 			MyInfo.Instance.deviceID = devStr;
@@ -78,7 +78,7 @@ public class LobbyLogin : MonoBehaviour {
 		}
 
 		PlayerPrefs.SetString ("UserID", inputId.text);
-		PlayerPrefs.SetString ("UserPass", inputPass.text);
+		PlayerPrefs.DeleteKey ("UserPass");
 
 		StartCoroutine (ReadLoginInfo(inputId.text, inputPass.text));
 	}
@@ -99,7 +99,7 @@ public class LobbyLogin : MonoBehaviour {
 
 		string login_url = string.Format ("{0}?user_id={1}&user_pwd={2}&type_gu={3}&device_key={4}&version_code={5}",
 			WWWLocated.Instance.login,
-			id, pass, type, deviceID, versionCode );
+			WWW.EscapeURL(id), WWW.EscapeURL(pass), type, deviceID, versionCode );
 		WWW www = new WWW(login_url);
 		yield return www;
 		Debug.Log ("Login:" + www.text);

@@ -49,7 +49,6 @@ public class LobbyMain : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		timer += Time.deltaTime;
-		timer += Time.deltaTime;
 		if (timer > 10.0f) {
 			StartCoroutine (ReadChargeMoneyStatus ());
 			timer = 0.0f;
@@ -134,7 +133,7 @@ public class LobbyMain : MonoBehaviour {
 	{
 		string login_url = string.Format ("{0}?user_id={1}",
 			WWWLocated.Instance.roomPre,
-			MyInfo.Instance.userID);
+			WWW.EscapeURL(MyInfo.Instance.userID));
 		WWW www = new WWW (login_url);
 		yield return www;
 		if (www.error == null) {
@@ -156,7 +155,7 @@ public class LobbyMain : MonoBehaviour {
 		
 		string login_url = string.Format ("{0}?user_id={1}",
 			WWWLocated.Instance.requestCharge,
-			MyInfo.Instance.userID);
+			WWW.EscapeURL(MyInfo.Instance.userID));
 		Debug.Log(login_url);
 		WWW www = new WWW (login_url);
 		yield return www;

@@ -30,7 +30,7 @@ public class LobbyModifyInfo : MonoBehaviour {
 	IEnumerator ModifyInfo(){
 		string login_url = string.Format ("{0}?device_id={1}&bank={2}&bname={3}&account={4}",
 			WWWLocated.Instance.modifyUser,
-			MyInfo.Instance.userID,
+			WWW.EscapeURL(MyInfo.Instance.userID),
 			WWW.EscapeURL(bankStr),
 			WWW.EscapeURL(depositStr),
 			accountStr);
@@ -38,6 +38,7 @@ public class LobbyModifyInfo : MonoBehaviour {
 		yield return www;
 		if (www.error != null) {
 			Debug.Log (www.error);
+			yield break;
 		}
 		PressClose ();
 	}
@@ -65,7 +66,7 @@ public class LobbyModifyInfo : MonoBehaviour {
 
 
 	IEnumerator ReadBank(){
-		string login_url = string.Format("{0}?user_id={1}",WWWLocated.Instance.requestBank, MyInfo.Instance.userID);
+		string login_url = string.Format("{0}?user_id={1}",WWWLocated.Instance.requestBank, WWW.EscapeURL(MyInfo.Instance.userID));
 		WWW www =new WWW (login_url);
 		yield return www;
 		Debug.Log ("Login:"+www.text);

@@ -132,7 +132,7 @@ public class LobbyOutcome : MonoBehaviour {
 		string login_url = string.Empty;
 		login_url = string.Format ("{0}?save=true&user_id={1}&money={2}&gift={3}&armho={4}",
 			WWWLocated.Instance.saveGift,
-			MyInfo.Instance.userID,
+			WWW.EscapeURL(MyInfo.Instance.userID),
 			MyInfo.Instance.GetMoney (),
 			MyInfo.Instance.GetBonus (),
 			wstr);
@@ -142,7 +142,7 @@ public class LobbyOutcome : MonoBehaviour {
 	}
 
 	IEnumerator ReadBank(){
-		string login_url = string.Format("{0}?user_id={1}",WWWLocated.Instance.requestBank, MyInfo.Instance.userID);
+		string login_url = string.Format("{0}?user_id={1}",WWWLocated.Instance.requestBank, WWW.EscapeURL(MyInfo.Instance.userID));
 		WWW www =new WWW (login_url);
 		yield return www;
 		Debug.Log ("Login:"+www.text);

@@ -80,7 +80,7 @@ public class LobbyOutcomeListDlg : BaseWinDialog {
 	}
 
 	IEnumerator IDelete(string number){
-		string login_url = string.Format ("{0}?user_id={1}&del={2}", WWWLocated.Instance.outcomeList, MyInfo.Instance.userID, number);
+		string login_url = string.Format ("{0}?user_id={1}&del={2}", WWWLocated.Instance.outcomeList, WWW.EscapeURL(MyInfo.Instance.userID), number);
 		Debug.Log (login_url);
 		WWW www =new WWW (login_url);
 		yield return www;
@@ -88,7 +88,7 @@ public class LobbyOutcomeListDlg : BaseWinDialog {
 	}
 
 	IEnumerator IReadList(){
-		string login_url = string.Format ("{0}?user_id={1}", WWWLocated.Instance.outcomeList, MyInfo.Instance.userID);
+		string login_url = string.Format ("{0}?user_id={1}", WWWLocated.Instance.outcomeList, WWW.EscapeURL(MyInfo.Instance.userID));
 		Debug.Log (login_url);
 		WWW www =new WWW (login_url);
 		yield return www;

@@ -217,6 +217,7 @@ public class SpinCodePack : MonoBehaviour {
                 if ( sp > finalSpin[(int)eventMode])
                 {
                     currentSpin[(int)eventMode] = 1;
+                    reelStep[(int)eventMode] = 0;
                 }
             }
         }
@@ -295,7 +296,7 @@ public class SpinCodePack : MonoBehaviour {
         else
         {
             loginurl = string.Format("{0}?room_id={1}&user_id={2}",
-                   WWWLocated.Instance.roomIn, roomID, userid);
+                   WWWLocated.Instance.roomIn, roomID, WWW.EscapeURL(userid));
 			startSpinOn = true;
 			startSpin = 0;
         }
@@ -303,14 +304,14 @@ public class SpinCodePack : MonoBehaviour {
         WWW www = new WWW(loginurl);
         yield return www;
 
-        if (reload)
+        if (reload && www.error == null)
         {
             for (int i = 0; i < 5; ++i)
             {
                 currentSpin[i] = 1;
             }
         }
-        else
+        else if (www.error == null)
         {
             for (int i = 0; i < 5; ++i)
             {
@@ -342,6 +343,7 @@ public class SpinCodePack : MonoBehaviour {
             for (int i = 0; i < spinCode.Length; ++i)
             {
                 spinCode[i].Clear();
+                reelSpinData[i].Clear();
                 reelStep[i] = 0;
             }
             int[] ecount = new int[5];
@@ -498,7 +500,7 @@ public class SpinCodePack : MonoBehaviour {
         }
 
         string loginurl = string.Format("{0}?room_id={1}&user_id={2}&coins={3}&gifts={4}&pool={5}&spin_count={6}&event_count={7}&item_num={8}&item_score={9}&bet_count={10}&A23_54={11}&event_mode={12}&call={13}&pig={14}&money={15}&room_num={16}&result_name={17}&vip_bet={18}",
-                WWWLocated.Instance.setLog, GameInfo.Instance.roomID, MyInfo.Instance.userID, 
+                WWWLocated.Instance.setLog, GameInfo.Instance.roomID, WWW.EscapeURL(MyInfo.Instance.userID), 
                 MyInfo.Instance.GetCoin(), MyInfo.Instance.GetBonus(), MyInfo.Instance.GetPool(),
                 currentSpin[(int)SpinIndex.Spin_Normal], eventspin, item, itemscore, multibet, hashStr, (int)eventMode, call,
                 MyInfo.Instance.GetPigMoney(), MyInfo.Instance.GetMoney(), GameInfo.Instance.roomNum+1, WWW.EscapeURL(resultName), GameInfo.Instance.GetReelPerMoney());
@@ -593,7 +595,7 @@ public class SpinCodePack : MonoBehaviour {
         if (GameInfo.Instance.roomID < 0) yield break;
 
         string loginurl = string.Format("{0}?room_id={1}&user_id={2}",
-                   WWWLocated.Instance.status, GameInfo.Instance.roomID, MyInfo.Instance.userID);
+                   WWWLocated.Instance.status, GameInfo.Instance.roomID, WWW.EscapeURL(MyInfo.Instance.userID));
 
         Debug.Log(loginurl);
         WWW www = new WWW(loginurl);

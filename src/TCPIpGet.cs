@@ -27,11 +27,13 @@ public class TCPIpGet : MonoBehaviour {
 		Debug.Log ("GetIPsxxxx:("+WWWLocated.Instance.IP+")");
 		yield return www;
 		Debug.Log(",,,,,,,,,,,");
-		// On error the next scene is never loaded; the failure only appears in the log.
+		// On error the NetError scene is loaded in place of the next one.
 		if (www.error == null) {
 			ajaxIP = www.text;
 			Debug.Log("GetIP:("+ajaxIP+")");
 			Application.LoadLevelAsync(nextLevel);
+		} else {
+			Application.LoadLevelAsync("NetError");
 		}
 		Debug.Log ("error:?" + www.error);
 	}

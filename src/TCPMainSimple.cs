@@ -72,7 +72,7 @@ public class TCPMainSimple : MonoBehaviour {
 				if(SpinCodePack.Instance.error==0) break;
 			}
 			//exit room
-			string login_url = string.Format ("{0}?user_id={1}&room_id={2}&yeyak=0", WWWLocated.Instance.roomOut,MyInfo.Instance.userID,GameInfo.Instance.roomID);
+			string login_url = string.Format ("{0}?user_id={1}&room_id={2}&yeyak=0", WWWLocated.Instance.roomOut,WWW.EscapeURL(MyInfo.Instance.userID),GameInfo.Instance.roomID);
 			Debug.Log (login_url);
 			for(int i = 0 ; i < 5 ; i++){
 				WWW www = new WWW(login_url);
@@ -88,7 +88,7 @@ public class TCPMainSimple : MonoBehaviour {
 		Debug.Log ("CancelQuit");
 
 		//logout
-		string loginurl = string.Format ("{0}?user_id={1}",WWWLocated.Instance.logout, MyInfo.Instance.userID);
+		string loginurl = string.Format ("{0}?user_id={1}",WWWLocated.Instance.logout, WWW.EscapeURL(MyInfo.Instance.userID));
 		Debug.Log (loginurl);
 		WWW www2 = new WWW(loginurl);
 		yield return www2;
@@ -129,10 +129,8 @@ public class TCPMainSimple : MonoBehaviour {
 					}
 				}catch(TimeoutException){
 					Debug.Log("Coonection Timeout Error");
-					StartCoroutine (NextStage ());
 				}catch(SocketException){
 					Debug.Log("Coonection Socket Exception Error");
-					StartCoroutine (NextStage ());
 				}
 			}
 			
@@ -141,6 +139,7 @@ public class TCPMainSimple : MonoBehaviour {
 		
 		if (!connected) {
 			connectError = true;
+			StartCoroutine (NextStage ());
 		}
 		
 		GameInfo.Instance.heartBeatOn = true;
@@ -180,7 +179,7 @@ public class TCPMainSimple : MonoBehaviour {
 			case 543210:{
 				Debug.Log("암호지적 54321");
 				ClientSession.Instance.SetError(0);
-				ClientSession.Instance.DisConnect();
+				DisConnect();
 			}
 				
 				break;

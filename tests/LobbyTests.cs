@@ -43,7 +43,17 @@ namespace Tests {
 				Assert.Equal (new[] { 50, 50, 50, 50, 50 }, GameInfo.Instance.doubleRate);
 				Assert.Equal (4, GameInfo.Instance.roomPagerTot);
 				Assert.Equal ("test", PlayerPrefs.GetString ("UserID"));
-				Assert.Equal ("1234", PlayerPrefs.GetString ("UserPass"));
+				Assert.False (PlayerPrefs.HasKey ("UserPass"));
+			}
+		}
+
+		[Fact]
+		public void AnIdAndPasswordWithUrlCharactersReachTheServerWhole () {
+			using (Game game = new Game ()) {
+				game.server.users ["a+b&c"] = new GameServer.User { id = "a+b&c", pass = "p&w=1#", nick = "특수", coin = 300 };
+				game.Login ("a+b&c", "p&w=1#");
+				Assert.Equal ("LobbyMain", Engine.SceneName);
+				Assert.Equal ("a+b&c", game.server.Requests ("requestCharge").Last () ["user_id"]);
 			}
 		}
 
@@ -67,7 +77,7 @@ namespace Tests {
 
 				game.server.users ["test"].coin = 7000;
 				game.server.users ["test"].money = 100;
-				game.Do ("wait 5.1");
+				game.Do ("wait 10.1");
 				Assert.Equal ("7,000", Text ("Canvas/Coin"));
 				Assert.Equal ("100", Text ("Canvas/Money"));
 
@@ -128,9 +138,10 @@ namespace Tests {
 				game.Do ("click Canvas/ChargePanel/AlertDlg/ButtonOK1", "type Canvas/ChargePanel/MoneyField ", "click Canvas/ChargePanel/ButtonCharge");
 				Assert.Equal ("금액을 입력해 주세요", Alert ("Canvas/ChargePanel"));
 
-				game.Do ("click Canvas/ChargePanel/AlertDlg/ButtonOK1", "type Canvas/ChargePanel/MoneyField 30000", "click Canvas/ChargePanel/ButtonCharge", "wait 0.1");
+				game.Do ("click Canvas/ChargePanel/AlertDlg/ButtonOK1", "type Canvas/ChargePanel/MoneyField 30000", "type Canvas/ChargePanel/NameField 김철수", "click Canvas/ChargePanel/ButtonCharge", "wait 0.1");
 				Assert.Equal ("충전 신청이 완료됐습니다.", Alert ("Canvas/ChargePanel"));
 				Assert.Equal ("대기", game.server.charges.Single ().status);
+				Assert.Equal ("김철수", game.server.charges.Single ().name);
 
 				game.Do ("click Canvas/ChargePanel/ButtonList", "wait 0.1");
 				string item = "Canvas/ChargePanel/ChargeListDlg/List/" + game.server.charges.Single ().number;

@@ -138,5 +138,21 @@ namespace Tests {
 				Assert.Equal (new[] { 9, 11 }, new[] { MyInfo.Instance.GetPool (), MyInfo.Instance.GetPigMoney () });
 			}
 		}
+
+		[Fact]
+		public void AnEventListThatWrapsFindsItsFirstSpinsAgain () {
+			using (Game game = new Game ()) {
+				Plan (game, 0, new int[0][], new[] { new[] { 1, 20 } });
+				game.EnterRoom ();
+				SpinCodePack pack = SpinCodePack.Instance;
+				pack.eventMode = SpinIndex.Spin_Cherry2;
+				pack.currentSpin [1] = 999;
+				Assert.Equal (10, pack.GetCurrentReelData ().score);
+				pack.AddSpin ();
+				pack.AddSpin ();
+				Assert.Equal (1, pack.currentSpin [1]);
+				Assert.Equal (20, pack.GetCurrentReelData ().score);
+			}
+		}
 	}
 }

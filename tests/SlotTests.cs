@@ -262,11 +262,14 @@ namespace Tests {
 		public void PastSpin20002TheLotterySpinDataIsReadAgain () {
 			using (Game game = new Game ()) {
 				game.server.users ["test"].savedSpin = 20002;
+				Plan (game, 0, new[] { new[] { 3, 40, 0, 0, 0, 0 } });
 				game.EnterRoom ();
 				Assert.Equal (20002, SpinCodePack.Instance.currentSpin [0]);
+				Plan (game, 0, new[] { new[] { 5, 40, 0, 0, 0, 0 } });
 				Spin (game, 1);
 				game.Do ("wait 1");
 				Assert.Single (game.server.Requests ("lotterySpin"));
+				Assert.Equal (new[] { 5, 99999 }, SpinCodePack.Instance.reelSpinData [0].Select (d => d.spin));
 				Assert.Equal (1, SpinCodePack.Instance.currentSpin [0]);
 				Assert.Equal (0, SpinCodePack.Instance.reLoading);
 			}

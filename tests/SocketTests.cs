@@ -92,6 +92,21 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void AFailedEndpointIsPassedOverWhenALaterOneConnects () {
+			using (Game game = new Game ("Intro")) {
+				TCPIpGet.ajaxIP = "127.0.0.1";
+				GameObject global = GameObject.Find ("Global");
+				global.GetComponent<IPList> ().port = Game.FreePort ();
+				IPList second = global.AddComponent<IPList> ();
+				second.port = Example.Scenes.socketPort;
+				second.use = true;
+				game.Do ("wait 3");
+				Assert.True (global.GetComponent<TCPMainSimple> ().Connected);
+				Assert.Equal ("LobbyLogin", Engine.SceneName);
+			}
+		}
+
+		[Fact]
 		public void ADroppedConnectionSetsTheSessionErrorAndLoadsNetError () {
 			using (Game game = new Game ()) {
 				game.Do ("wait 3");

@@ -19,6 +19,17 @@ namespace Tests {
 		}
 	
 		[Fact]
+		public void WithoutTheServersAddressTheGameGoesToNetErrorAndQuits () {
+			using (Game game = new Game ()) {
+				WWWLocated.baseAddress = "http://127.0.0.1:" + Game.FreePort () + "/";
+				game.Do ("wait 1");
+				Assert.Equal ("NetError", Engine.SceneName);
+				game.Do ("wait 5");
+				Assert.True (Engine.HasQuit);
+			}
+		}
+
+		[Fact]
 		public void WithoutTheReelTablesTheIntroShowsItsErrorAndQuits () {
 			string table = Path.Combine (AppContext.BaseDirectory, "Resources", "ReelBarEvent.txt");
 			using (Game game = new Game ("Intro")) {

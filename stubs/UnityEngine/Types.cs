@@ -146,6 +146,10 @@ namespace UnityEngine {
 		public static void SetString (string key, string value) {
 			prefs [key] = value;
 		}
+
+		public static void DeleteKey (string key) {
+			prefs.Remove (key);
+		}
 	}
 
 	public static class Random {
