@@ -119,7 +119,8 @@ namespace Tests {
 				game.Do ("click Canvas/ButtonBet");
 				game.server.socket.DropAll ();
 				Thread.Sleep (200);
-				game.Do ("wait 0.02");
+				// A heartbeat that came before the drop is read first, so the loss shows a frame later.
+				for (int i = 0; i < 3 && !ClientSession.Instance.GetError (); i++) game.Do ("wait 0.02");
 				Assert.True (Example.Player.Find ("Canvas/ExitPanel/NetworkError").activeSelf);
 				Slots.PressRun ();
 				Assert.Equal (5000, MyInfo.Instance.GetCoin ());
