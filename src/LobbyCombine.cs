@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class LobbyCombine : MonoBehaviour {
-	public static CombineAttr combineAttr = 0;
+	public static CombineAttr combineAttr = CombineAttr.Charge;
 	public GameObject chargeDlg;
 	public GameObject outcomeDlg;
 	public GameObject qnaListDlg;
