@@ -155,14 +155,13 @@ public class LobbyCharge : MonoBehaviour {
 
 	IEnumerator GoCharge()
 	{
-		string login_url = string.Empty;
-		login_url = string.Format ("{0}?user_id={1}&point={2}&name={3}",
+		string url = string.Format ("{0}?user_id={1}&point={2}&name={3}",
 			WWWLocated.Instance.charge,
 			WWW.EscapeURL(MyInfo.Instance.userID), 
 			moneyText,
 			WWW.EscapeURL(nameText));
-		Debug.Log (login_url);
-		WWW www = new WWW (login_url);
+		Debug.Log (url);
+		WWW www = new WWW (url);
 		yield return www;
 		if (www.error == null) {
 			alertDlg.contText.text = "충전 신청이 완료됐습니다.";
@@ -177,13 +176,12 @@ public class LobbyCharge : MonoBehaviour {
 
 	IEnumerator PointChange()
 	{
-		string login_url = string.Empty;
-		login_url = string.Format ("{0}?user_id={1}&point={2}",
+		string url = string.Format ("{0}?user_id={1}&point={2}",
 			WWWLocated.Instance.requestChange,
 			WWW.EscapeURL(MyInfo.Instance.userID),
 			WWW.EscapeURL(changeText));
-		Debug.Log (login_url);
-		WWW www = new WWW (login_url);
+		Debug.Log (url);
+		WWW www = new WWW (url);
 		yield return www;
 		if (www.error == null) {
 			if( www.text == "1" ) {
@@ -239,10 +237,10 @@ public class LobbyCharge : MonoBehaviour {
 
 	IEnumerator ReadBank()
 	{
-		string login_url = string.Format ("{0}?user_id={1}", 
+		string url = string.Format ("{0}?user_id={1}", 
 			WWWLocated.Instance.requestBank,
 			WWW.EscapeURL(MyInfo.Instance.userID));
-		WWW www = new WWW (login_url);
+		WWW www = new WWW (url);
 		yield return www;
 		Debug.Log ("Login:" + www.text);
 

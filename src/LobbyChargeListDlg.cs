@@ -96,21 +96,21 @@ public class LobbyChargeListDlg : BaseWinDialog {
 	#region WWW 
 	IEnumerator IDelete(string number)
 	{
-		string login_url = string.Format ("{0}?user_id={1}&del={2}",
+		string url = string.Format ("{0}?user_id={1}&del={2}",
 			WWWLocated.Instance.chargeList,
 			WWW.EscapeURL(MyInfo.Instance.userID),
 			number);
-		Debug.Log (login_url);
-		WWW www = new WWW (login_url);
+		Debug.Log (url);
+		WWW www = new WWW (url);
 		yield return www;
 		ReadList ();
 	}
 
 	IEnumerator IReadList()
 	{
-		string login_url = string.Format ("{0}?user_id={1}", WWWLocated.Instance.chargeList, WWW.EscapeURL(MyInfo.Instance.userID));
-		Debug.Log (login_url);
-		WWW www = new WWW (login_url);
+		string url = string.Format ("{0}?user_id={1}", WWWLocated.Instance.chargeList, WWW.EscapeURL(MyInfo.Instance.userID));
+		Debug.Log (url);
+		WWW www = new WWW (url);
 		yield return www;
 
 		chargeItem.Clear ();

@@ -195,9 +195,9 @@ public class LobbyLogin : MonoBehaviour {
 
 	IEnumerator ReadGameInfo()
 	{
-		string login_url = string.Format ("{0}", WWWLocated.Instance.getSetting);
-		Debug.Log(login_url);
-		WWW www = new WWW (login_url);
+		string url = WWWLocated.Instance.getSetting;
+		Debug.Log(url);
+		WWW www = new WWW (url);
 		yield return www;
 
 		if (www.error == null) {

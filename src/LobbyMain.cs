@@ -131,10 +131,10 @@ public class LobbyMain : MonoBehaviour {
 
 	IEnumerator NextCheckLevel(string name)
 	{
-		string login_url = string.Format ("{0}?user_id={1}",
+		string url = string.Format ("{0}?user_id={1}",
 			WWWLocated.Instance.roomPre,
 			WWW.EscapeURL(MyInfo.Instance.userID));
-		WWW www = new WWW (login_url);
+		WWW www = new WWW (url);
 		yield return www;
 		if (www.error == null) {
 			if (www.text == "5") {
@@ -153,11 +153,11 @@ public class LobbyMain : MonoBehaviour {
 		if (MyInfo.Instance.userID.Length == 0)
 			yield break;
 		
-		string login_url = string.Format ("{0}?user_id={1}",
+		string url = string.Format ("{0}?user_id={1}",
 			WWWLocated.Instance.requestCharge,
 			WWW.EscapeURL(MyInfo.Instance.userID));
-		Debug.Log(login_url);
-		WWW www = new WWW (login_url);
+		Debug.Log(url);
+		WWW www = new WWW (url);
 		yield return www;
 		if (www.error == null) {
 			Debug.Log ("Charge:" + www.text);

@@ -28,13 +28,13 @@ public class LobbyModifyInfo : MonoBehaviour {
 	}
 
 	IEnumerator ModifyInfo(){
-		string login_url = string.Format ("{0}?device_id={1}&bank={2}&bname={3}&account={4}",
+		string url = string.Format ("{0}?device_id={1}&bank={2}&bname={3}&account={4}",
 			WWWLocated.Instance.modifyUser,
 			WWW.EscapeURL(MyInfo.Instance.userID),
 			WWW.EscapeURL(bankStr),
 			WWW.EscapeURL(depositStr),
 			accountStr);
-		WWW www =new WWW (login_url);
+		WWW www =new WWW (url);
 		yield return www;
 		if (www.error != null) {
 			Debug.Log (www.error);
@@ -66,8 +66,8 @@ public class LobbyModifyInfo : MonoBehaviour {
 
 
 	IEnumerator ReadBank(){
-		string login_url = string.Format("{0}?user_id={1}",WWWLocated.Instance.requestBank, WWW.EscapeURL(MyInfo.Instance.userID));
-		WWW www =new WWW (login_url);
+		string url = string.Format("{0}?user_id={1}",WWWLocated.Instance.requestBank, WWW.EscapeURL(MyInfo.Instance.userID));
+		WWW www =new WWW (url);
 		yield return www;
 		Debug.Log ("Login:"+www.text);
 		if (www.error == null) {

@@ -67,9 +67,9 @@ public class LobbyNotice : MonoBehaviour {
 	}
 
 	IEnumerator ReadNotice(){
-		string login_url = string.Format ("{0}", WWWLocated.Instance.noticeList);
-		Debug.Log (login_url);
-		WWW www =new WWW (login_url);
+		string url = WWWLocated.Instance.noticeList;
+		Debug.Log (url);
+		WWW www =new WWW (url);
 		yield return www;
 		if (www.error == null) {
 			string[] temp = {"@#"};
@@ -91,9 +91,9 @@ public class LobbyNotice : MonoBehaviour {
 	}
 
 	IEnumerator ReadNoticeText(string code){
-		string login_url = string.Format ("{0}?seqn={1}", WWWLocated.Instance.noticeText, code);
-		Debug.Log (login_url);
-		WWW www =new WWW (login_url);
+		string url = string.Format ("{0}?seqn={1}", WWWLocated.Instance.noticeText, code);
+		Debug.Log (url);
+		WWW www =new WWW (url);
 		yield return www;
 		if (www.error == null) {
 			LobbyNotice2.content = www.text;

@@ -100,11 +100,10 @@ public class LobbyOutcome : MonoBehaviour {
 	}
 
 	IEnumerator GoOutcome(int point){
-		string login_url = string.Empty;
-		login_url = string.Format ("{0}?user_id={1}&point={2}&bank={3}&account={4}&name={5}&pass={6}",
+		string url = string.Format ("{0}?user_id={1}&point={2}&bank={3}&account={4}&name={5}&pass={6}",
 			WWWLocated.Instance.outcome, WWW.EscapeURL(MyInfo.Instance.userID),point,WWW.EscapeURL(bankStr),numberStr,WWW.EscapeURL(nameStr),passStr);
 		Debug.Log (WWWLocated.Instance.outcome);
-		WWW www =new WWW (login_url);
+		WWW www =new WWW (url);
 		yield return www;
 		if (www.error == null) {
 			if (www.text == "1") {
@@ -129,21 +128,20 @@ public class LobbyOutcome : MonoBehaviour {
 	IEnumerator SaveMoney(){
 		int cmoney = MyInfo.Instance.GetMoney () + MyInfo.Instance.GetBonus () + 1234;
 		string wstr = MD5HashFunc (cmoney.ToString ());
-		string login_url = string.Empty;
-		login_url = string.Format ("{0}?save=true&user_id={1}&money={2}&gift={3}&armho={4}",
+		string url = string.Format ("{0}?save=true&user_id={1}&money={2}&gift={3}&armho={4}",
 			WWWLocated.Instance.saveGift,
 			WWW.EscapeURL(MyInfo.Instance.userID),
 			MyInfo.Instance.GetMoney (),
 			MyInfo.Instance.GetBonus (),
 			wstr);
-		Debug.Log (login_url);
-		WWW www =new WWW (login_url);
+		Debug.Log (url);
+		WWW www =new WWW (url);
 		yield return www;
 	}
 
 	IEnumerator ReadBank(){
-		string login_url = string.Format("{0}?user_id={1}",WWWLocated.Instance.requestBank, WWW.EscapeURL(MyInfo.Instance.userID));
-		WWW www =new WWW (login_url);
+		string url = string.Format("{0}?user_id={1}",WWWLocated.Instance.requestBank, WWW.EscapeURL(MyInfo.Instance.userID));
+		WWW www =new WWW (url);
 		yield return www;
 		Debug.Log ("Login:"+www.text);
 		if (www.error == null) {

@@ -286,22 +286,22 @@ public class SpinCodePack : MonoBehaviour {
     public IEnumerator ReadReelSpinDataCode(int roomID, bool reload)
     {
         string userid = MyInfo.Instance.userID;
-        string loginurl = "";
+        string url;
 		startSpinOn = false;
         if (reload)
         {
-            loginurl = string.Format("{0}?room_id={1}&free={2}",
+            url = string.Format("{0}?room_id={1}&free={2}",
                    WWWLocated.Instance.lotterySpin, roomID, MyInfo.Instance.userType);
         }
         else
         {
-            loginurl = string.Format("{0}?room_id={1}&user_id={2}",
+            url = string.Format("{0}?room_id={1}&user_id={2}",
                    WWWLocated.Instance.roomIn, roomID, WWW.EscapeURL(userid));
 			startSpinOn = true;
 			startSpin = 0;
         }
-        Debug.Log(loginurl);
-        WWW www = new WWW(loginurl);
+        Debug.Log(url);
+        WWW www = new WWW(url);
         yield return www;
 
         if (reload && www.error == null)
@@ -499,13 +499,13 @@ public class SpinCodePack : MonoBehaviour {
                 itemkey[5], itemkey[6], itemkey[7], itemkey[8]);
         }
 
-        string loginurl = string.Format("{0}?room_id={1}&user_id={2}&coins={3}&gifts={4}&pool={5}&spin_count={6}&event_count={7}&item_num={8}&item_score={9}&bet_count={10}&A23_54={11}&event_mode={12}&call={13}&pig={14}&money={15}&room_num={16}&result_name={17}&vip_bet={18}",
+        string url = string.Format("{0}?room_id={1}&user_id={2}&coins={3}&gifts={4}&pool={5}&spin_count={6}&event_count={7}&item_num={8}&item_score={9}&bet_count={10}&A23_54={11}&event_mode={12}&call={13}&pig={14}&money={15}&room_num={16}&result_name={17}&vip_bet={18}",
                 WWWLocated.Instance.setLog, GameInfo.Instance.roomID, WWW.EscapeURL(MyInfo.Instance.userID), 
                 MyInfo.Instance.GetCoin(), MyInfo.Instance.GetBonus(), MyInfo.Instance.GetPool(),
                 currentSpin[(int)SpinIndex.Spin_Normal], eventspin, item, itemscore, multibet, hashStr, (int)eventMode, call,
                 MyInfo.Instance.GetPigMoney(), MyInfo.Instance.GetMoney(), GameInfo.Instance.roomNum+1, WWW.EscapeURL(resultName), GameInfo.Instance.GetReelPerMoney());
-        Debug.Log(loginurl);
-        WWW www = new WWW(loginurl);
+        Debug.Log(url);
+        WWW www = new WWW(url);
 
         yield return www;
 
@@ -558,9 +558,9 @@ public class SpinCodePack : MonoBehaviour {
 
         if (error > 0)
         {
-            string url = string.Format("{0}?func={1}&str={2}", WWWLocated.Instance.errorLog, "SetLog", errorStr);
+            string errorUrl = string.Format("{0}?func={1}&str={2}", WWWLocated.Instance.errorLog, "SetLog", errorStr);
 
-            www = new WWW(url);
+            www = new WWW(errorUrl);
             yield return www;
         }
         reading = false;
@@ -594,11 +594,11 @@ public class SpinCodePack : MonoBehaviour {
     {
         if (GameInfo.Instance.roomID < 0) yield break;
 
-        string loginurl = string.Format("{0}?room_id={1}&user_id={2}",
+        string url = string.Format("{0}?room_id={1}&user_id={2}",
                    WWWLocated.Instance.status, GameInfo.Instance.roomID, WWW.EscapeURL(MyInfo.Instance.userID));
 
-        Debug.Log(loginurl);
-        WWW www = new WWW(loginurl);
+        Debug.Log(url);
+        WWW www = new WWW(url);
         yield return www;
 
         if (www.error == null)
@@ -667,9 +667,9 @@ public class SpinCodePack : MonoBehaviour {
                 ClientSession.Instance.SetError((int)RCode.ConnectError);
             }
 
-            string url = string.Format("{0}?func={1}&str={2}", WWWLocated.Instance.errorLog, "Status", www.error);
+            string errorUrl = string.Format("{0}?func={1}&str={2}", WWWLocated.Instance.errorLog, "Status", www.error);
 
-            www = new WWW(url);
+            www = new WWW(errorUrl);
             yield return www;
         }
     }

@@ -72,10 +72,10 @@ public class TCPMainSimple : MonoBehaviour {
 				if(SpinCodePack.Instance.error==0) break;
 			}
 			//exit room
-			string login_url = string.Format ("{0}?user_id={1}&room_id={2}&yeyak=0", WWWLocated.Instance.roomOut,WWW.EscapeURL(MyInfo.Instance.userID),GameInfo.Instance.roomID);
-			Debug.Log (login_url);
+			string roomOutUrl = string.Format ("{0}?user_id={1}&room_id={2}&yeyak=0", WWWLocated.Instance.roomOut,WWW.EscapeURL(MyInfo.Instance.userID),GameInfo.Instance.roomID);
+			Debug.Log (roomOutUrl);
 			for(int i = 0 ; i < 5 ; i++){
-				WWW www = new WWW(login_url);
+				WWW www = new WWW(roomOutUrl);
 				yield return www;
 				if( www.error == null && www.text == "1" ){
 					GameInfo.Instance.roomID = -1;
@@ -88,9 +88,9 @@ public class TCPMainSimple : MonoBehaviour {
 		Debug.Log ("CancelQuit");
 
 		//logout
-		string loginurl = string.Format ("{0}?user_id={1}",WWWLocated.Instance.logout, WWW.EscapeURL(MyInfo.Instance.userID));
-		Debug.Log (loginurl);
-		WWW www2 = new WWW(loginurl);
+		string logoutUrl = string.Format ("{0}?user_id={1}",WWWLocated.Instance.logout, WWW.EscapeURL(MyInfo.Instance.userID));
+		Debug.Log (logoutUrl);
+		WWW www2 = new WWW(logoutUrl);
 		yield return www2;
 
 		ClientSession.Instance.DisConnect ();
