@@ -65,8 +65,8 @@ public class LobbyCharge : MonoBehaviour {
 
 		// Check except 숫자
 		try {
-			int number = Convert.ToInt32(moneyText);
-		} catch (Exception ex) {
+			Convert.ToInt32(moneyText);
+		} catch (Exception) {
 			alertDlg.contText.text = "금액은 숫자만 입력 가능합니다";
 			alertDlg.callFunc = null;
 			alertDlg.WindowOpen ();
@@ -130,7 +130,7 @@ public class LobbyCharge : MonoBehaviour {
 		int coin = 0;
 		try {
 			coin = Convert.ToInt32(moneyText)/10;
-		} catch (Exception ex) {
+		} catch (Exception) {
 		}
 		convertCoinText.text = "Coin " + GameInfo.GetMoneyString(coin);
 
@@ -208,10 +208,10 @@ public class LobbyCharge : MonoBehaviour {
 			string[] temp = new string[] {"^"};
 			string[] va = www.text.Split(temp, System.StringSplitOptions.None);
 
-			int money = Convert.ToInt32(va[2]);
+			int coin = Convert.ToInt32(va[2]);
 			int bonus = Convert.ToInt32(va[3]);
 
-			MyInfo.Instance.SetCoin(money);
+			MyInfo.Instance.SetCoin(coin);
 			MyInfo.Instance.SetBonus(bonus);
 			for (int i=0; i<bonusText.Length; i++) {
 				bonusText [i].text = GameInfo.GetMoneyString (MyInfo.Instance.GetBonus ());

@@ -10,7 +10,7 @@ public class LobbyChargeListDlg : BaseWinDialog {
 	public Transform root;
 	public LobbyAlertDlg alertDlg;
 
-	List<LobbyChargeListDlg.ChargeListItem> chargeItem = new List<LobbyChargeListDlg.ChargeListItem>();
+	List<ChargeListItem> chargeItem = new List<ChargeListItem>();
 	List<GameObject> objList = new List<GameObject>();
 	string delName = string.Empty;
 
@@ -25,7 +25,7 @@ public class LobbyChargeListDlg : BaseWinDialog {
 		WindowClose ();
 	}
 
-	void SetContent(GameObject go, LobbyChargeListDlg.ChargeListItem item)
+	void SetContent(GameObject go, ChargeListItem item)
 	{
 		Transform findT;
 
@@ -120,7 +120,7 @@ public class LobbyChargeListDlg : BaseWinDialog {
 			for (int i = 0; i < va.Length-1; i++) {
 				string[] temp = new string[] { "|" };
 				string[] va2 = va [i].Split (temp, System.StringSplitOptions.None);
-				LobbyChargeListDlg.ChargeListItem item = new LobbyChargeListDlg.ChargeListItem ();
+				ChargeListItem item = new ChargeListItem ();
 				item.date = va2 [0];
 				item.money = va2 [1];
 				item.status = va2 [2];

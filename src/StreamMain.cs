@@ -24,7 +24,7 @@ public class StreamMain : MonoBehaviour {
 			connectError = true;
 			return;
 		} else {
-			StreamClientSession.Instance.SetReadCallBack(new StreamPacketSession.FRead( webTex.OnRead));
+			StreamClientSession.Instance.SetReadCallBack(webTex.OnRead);
 			NStream stream = new NStream();
 			stream.Packets = buffer;
 			stream.WriteInt16(0);
@@ -53,9 +53,9 @@ public class StreamMain : MonoBehaviour {
 	void OnGUI () {
 		
 		if(connectError){
-			int _x = Screen.width/2-100;
-			int _y = Screen.height/2-50;
-			GUI.BeginGroup (new Rect(_x,_y,200,100));
+			int x = Screen.width/2-100;
+			int y = Screen.height/2-50;
+			GUI.BeginGroup (new Rect(x,y,200,100));
 			GUI.Box (new Rect(0,0,200,100),string.Empty);
 			GUI.Label(new Rect(20,20,180,50),"Not Connect To Server");
 			if(GUI.Button(new Rect(60,60,80,25),"OK")){

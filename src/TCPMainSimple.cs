@@ -186,7 +186,7 @@ public class TCPMainSimple : MonoBehaviour {
 			}
 			// Every TCPPacket in the scene receives each complete packet, including the types
 			// handled in the switch above.
-			TCPPacket[] packets = (TCPPacket[]) GameObject.FindObjectsOfType(typeof(TCPPacket));
+			TCPPacket[] packets = FindObjectsOfType<TCPPacket>();
 			foreach(TCPPacket packet in packets){
 				packet.ReadPacket(ClientSession.Instance.outProtocol,ClientSession.Instance.outData,ClientSession.Instance.outPacketLength);
 			}
