@@ -23,7 +23,7 @@ public class CheckProcess : MonoBehaviour
 		try
 		{
 			UnityEngine.Debug.Log("CheckProcess");
-			Process[] pResultA	= Process.GetProcesses();
+			Process[] processes	= Process.GetProcesses();
 
 		return false;
 		}

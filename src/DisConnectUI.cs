@@ -5,8 +5,8 @@ using UnityEngine;
 public class DisConnectUI : MonoBehaviour {
 
 	public GUISkin skin;
-	bool windowOpen2=false;
-	Rect windowRect2;
+	bool windowOpen=false;
+	Rect windowRect;
 	bool start=false;
 
 	void Start () {
@@ -24,15 +24,15 @@ public class DisConnectUI : MonoBehaviour {
 			StartCoroutine (NextStage ());start=true;
 		}
 
-		if (windowOpen2) {
+		if (windowOpen) {
 			GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty);
 		
 			int w = 500;
 			int h = 400;
 			int x = Screen.width /2 - w/2;
 			int y = Screen.height/2 - h/2;
-			windowRect2 = new Rect(x, y, w, h);
-			windowRect2 = GUI.Window(1, windowRect2, CreateErrorWindow, string.Empty);
+			windowRect = new Rect(x, y, w, h);
+			windowRect = GUI.Window(1, windowRect, CreateErrorWindow, string.Empty);
 		}
 	}
 
@@ -50,14 +50,14 @@ public class DisConnectUI : MonoBehaviour {
 		
 		GUIStyle mStyle = skin.FindStyle("MidText");
 		string content = "네트웍 상태가 좋지않아\n서버와의 접속이 끊겼습니다..\n재접속 해주십시요..";
-		float yy2 = 40;
-		GUI.Label(new Rect(20, yy2+40, windowRect2.width-20, 80),content, mStyle);
+		float top = 40;
+		GUI.Label(new Rect(20, top+40, windowRect.width-20, 80),content, mStyle);
 		
 		mStyle = skin.FindStyle("BigButton");
 		
-		int __x = (int)windowRect2.width/2;
-		int __y = (int)windowRect2.height - 100; 
-		if (GUI.Button(new Rect(__x-70, __y, 140, 60),"확인", mStyle)) {
+		int x = (int)windowRect.width/2;
+		int y = (int)windowRect.height - 100; 
+		if (GUI.Button(new Rect(x-70, y, 140, 60),"확인", mStyle)) {
 			Application.Quit();
 		}
 		

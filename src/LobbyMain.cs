@@ -163,8 +163,8 @@ public class LobbyMain : MonoBehaviour {
 			Debug.Log ("Charge:" + www.text);
 			string[] temp = new string[] {"^"};
 			string[] va = www.text.Split(temp, System.StringSplitOptions.None);
-			int money = Convert.ToInt32 (va [0]);
-			MyInfo.Instance.SetCoin (money);
+			int coin = Convert.ToInt32 (va [0]);
+			MyInfo.Instance.SetCoin (coin);
 			moneyText.text = GameInfo.GetMoneyString(MyInfo.Instance.GetCoin ());
 
 			int type = Convert.ToInt32 (va [1]);

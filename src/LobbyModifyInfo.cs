@@ -45,10 +45,10 @@ public class LobbyModifyInfo : MonoBehaviour {
 
 	Rect RectTransformToScreenSpace (RectTransform transform){
 		Vector2 size = transform.rect.size;
-		Vector2 scleSize = Vector2.Scale (transform.rect.size, transform.lossyScale);
-		float x = transform.position.x - (scleSize.x - size.x) / 2f;
-		float y = transform.position.y + (scleSize.y - size.y) / 2f;
-		return new Rect(x - transform.rect.width / 2f, Screen.height - y - transform.rect.height /2f, scleSize.x, scleSize.y);
+		Vector2 scaledSize = Vector2.Scale (transform.rect.size, transform.lossyScale);
+		float x = transform.position.x - (scaledSize.x - size.x) / 2f;
+		float y = transform.position.y + (scaledSize.y - size.y) / 2f;
+		return new Rect(x - transform.rect.width / 2f, Screen.height - y - transform.rect.height /2f, scaledSize.x, scaledSize.y);
 	}
 
 	void OnGUI(){

@@ -49,22 +49,22 @@ public class LobbyOutcome : MonoBehaviour {
 	}
 
 	public void PressOutcome(){
-		int tempMoney = 0;
+		int money = 0;
 		try{
-			tempMoney = System.Convert.ToInt32(moneyStr);
+			money = System.Convert.ToInt32(moneyStr);
 		}catch(System.Exception){
 			alertDlg.contText.text = "출금은 숫자만 가능합니다";
 			alertDlg.callFunc = null;
 			alertDlg.WindowOpen ();
 			return;
 		}
-		if (tempMoney < 1000) {
+		if (money < 1000) {
 			alertDlg.contText.text = "최소 출금액은 천머니 이상입니다";
 			alertDlg.callFunc = null;
 			alertDlg.WindowOpen ();
 			return;
 		}
-		if (tempMoney > MyInfo.Instance.GetMoney ()) {
+		if (money > MyInfo.Instance.GetMoney ()) {
 			alertDlg.contText.text = "보유 머니보다 많은 머니를 신청하셨습니다.";
 			alertDlg.callFunc = null;
 			alertDlg.WindowOpen ();
@@ -96,7 +96,7 @@ public class LobbyOutcome : MonoBehaviour {
 			return;
 		} 
 		
-		StartCoroutine (GoOutcome (tempMoney));
+		StartCoroutine (GoOutcome (money));
 	}
 
 	IEnumerator GoOutcome(int point){
@@ -126,14 +126,14 @@ public class LobbyOutcome : MonoBehaviour {
 	}
 
 	IEnumerator SaveMoney(){
-		int cmoney = MyInfo.Instance.GetMoney () + MyInfo.Instance.GetBonus () + 1234;
-		string wstr = MD5HashFunc (cmoney.ToString ());
+		int hashkey = MyInfo.Instance.GetMoney () + MyInfo.Instance.GetBonus () + 1234;
+		string hashStr = MD5HashFunc (hashkey.ToString ());
 		string url = string.Format ("{0}?save=true&user_id={1}&money={2}&gift={3}&armho={4}",
 			WWWLocated.Instance.saveGift,
 			WWW.EscapeURL(MyInfo.Instance.userID),
 			MyInfo.Instance.GetMoney (),
 			MyInfo.Instance.GetBonus (),
-			wstr);
+			hashStr);
 		Debug.Log (url);
 		WWW www =new WWW (url);
 		yield return www;
@@ -184,9 +184,9 @@ public class LobbyOutcome : MonoBehaviour {
 		alertDlg.WindowOpen ();
 	}
 	void CallCoinExe(){
-		int tempMoney = MyInfo.Instance.GetBonus ();
+		int bonus = MyInfo.Instance.GetBonus ();
 		MyInfo.Instance.SetBonus (0);
-		MyInfo.Instance.AddMoney (tempMoney);
+		MyInfo.Instance.AddMoney (bonus);
 		StartCoroutine (SaveMoney ());
 		bonusText.text = GameInfo.GetMoneyString(MyInfo.Instance.GetBonus ());
 		creditText.text = GameInfo.GetMoneyString(MyInfo.Instance.GetMoney ());
@@ -204,18 +204,17 @@ public class LobbyOutcome : MonoBehaviour {
 		rt = RectTransformToScreenSpace (outcomePass.GetComponent<RectTransform> ());
 		passStr = GUI.TextField (rt, passStr, style);
 		try{
-			int tempMoney = System.Convert.ToInt32(moneyStr);
-			double tempD = tempMoney * 10d;
-			outMoneyText.text = "실제금액 "+GameInfo.GetMoneyString (tempD);
+			int money = System.Convert.ToInt32(moneyStr);
+			outMoneyText.text = "실제금액 "+GameInfo.GetMoneyString (money * 10d);
 		}catch(System.Exception){
 		}
 	}
 
 	Rect RectTransformToScreenSpace (RectTransform transform){
 		Vector2 size = transform.rect.size;
-		Vector2 scleSize = Vector2.Scale (transform.rect.size, transform.lossyScale);
-		float x = transform.position.x - (scleSize.x - size.x) / 2f;
-		float y = transform.position.y + (scleSize.y - size.y) / 2f;
-		return new Rect(x - transform.rect.width / 2f, Screen.height - y - transform.rect.height /2f, scleSize.x, scleSize.y);
+		Vector2 scaledSize = Vector2.Scale (transform.rect.size, transform.lossyScale);
+		float x = transform.position.x - (scaledSize.x - size.x) / 2f;
+		float y = transform.position.y + (scaledSize.y - size.y) / 2f;
+		return new Rect(x - transform.rect.width / 2f, Screen.height - y - transform.rect.height /2f, scaledSize.x, scaledSize.y);
 	}
 }

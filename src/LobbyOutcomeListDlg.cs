@@ -47,15 +47,15 @@ public class LobbyOutcomeListDlg : BaseWinDialog {
 		objList.Clear ();
 		float sy = 0f;
 		for (int i = 0; i < chargeItem.Count; i++) {
-			GameObject temp = Instantiate (itemPref);
-			temp.name = chargeItem [i].number.ToString ();
-			temp.transform.parent = root;
-			temp.GetComponent<RectTransform> ().anchoredPosition = new Vector3 (0, sy);
-			SetContent (temp, chargeItem [i]);
-			objList.Add (temp);
-			Transform tr = temp.transform.FindChild ("ButtonDel");
+			GameObject go = Instantiate (itemPref);
+			go.name = chargeItem [i].number.ToString ();
+			go.transform.parent = root;
+			go.GetComponent<RectTransform> ().anchoredPosition = new Vector3 (0, sy);
+			SetContent (go, chargeItem [i]);
+			objList.Add (go);
+			Transform tr = go.transform.FindChild ("ButtonDel");
 			Button bt = tr.GetComponent<Button> ();
-			bt.onClick.AddListener(()=>{PressDelete(temp);});
+			bt.onClick.AddListener(()=>{PressDelete(go);});
 			sy = sy - 50f;
 			if (i > 6)
 				break;
