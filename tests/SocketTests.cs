@@ -55,8 +55,11 @@ namespace Tests {
 				Thread.Sleep (100);
 				int before = game.server.socket.Received (TCP_PT.PT_ON_NOT_HEARTBEAT).Count;
 				game.Do ("wait 4.1");
-				Eventually (() => game.server.socket.Received (TCP_PT.PT_ON_NOT_HEARTBEAT).Count == before + 2);
+				// Each PT_HEARTBEAT reply restarts the 2 s count, and replies land some frames later, so
+				// 4.1 s holds one or two keep-alives.
+				Eventually (() => game.server.socket.Received (TCP_PT.PT_ON_NOT_HEARTBEAT).Count > before);
 				Thread.Sleep (100);
+				Assert.InRange (game.server.socket.Received (TCP_PT.PT_ON_NOT_HEARTBEAT).Count, before + 1, before + 2);
 				game.Do ("wait 0.1");
 				// Heartbeats are on, so the server answered the keep-alives.
 				Assert.Contains ((uint)TCP_PT.PT_HEARTBEAT, probes [0].protocols);
